@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using NAudio.Wave.SampleProviders;
 using System.Threading;
 using NAudio.Mixer;
-using NAudio.Lame;
 using NAudio.FileFormats.Mp3;
 using System.Drawing;
 using Voice_Recorder.Properties;
@@ -838,6 +837,7 @@ namespace Voice_Recorder
                         button9.Enabled = true;
                         recordingsListView.Enabled = false;
                         this._sndplay.Start();
+                        StartTimer();
                     }
                     catch (SndException)
                     {
