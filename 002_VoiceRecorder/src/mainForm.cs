@@ -876,7 +876,7 @@ namespace Voice_Recorder
                 recordingsListView.Enabled = true;
                 // The rename target is always in the app folder, built from the typed text plus
                 // ".wav". File.Copy without overwrite throws if that name already exists.
-                string filePath = GetAppPath() + "\\" + TxtEdit.Text + ".wav";
+                string filePath = Path.Combine(GetAppPath(), TxtEdit.Text + ".wav");
                 // An unchanged name only closes the editor. A changed name is a copy followed by a
                 // delete of the old file, then the item's Tag is updated.
                 if (recordingsListView.SelectedItems[0].Tag.ToString() != filePath)
