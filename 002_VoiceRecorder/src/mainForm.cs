@@ -331,6 +331,7 @@ namespace Voice_Recorder
                 PauseBtn.Enabled = true;
                 RecordPCRadioBtn.Enabled = false;
                 RecordMicRadioBtn.Enabled = false;
+                RecordBothRadioBtn.Enabled = false;
                 // Clears both flags so the Ctrl+F9 handler starts from its "recording" branch.
                 pause = 0;
                 resume = 0;
@@ -347,6 +348,7 @@ namespace Voice_Recorder
             textBox1.Text = "0";
             RecordPCRadioBtn.Enabled = true;
             RecordMicRadioBtn.Enabled = true;
+            RecordBothRadioBtn.Enabled = true;
 
             if (notify_enable == 1 && hotKeyPressed == true)
             {
@@ -357,18 +359,19 @@ namespace Voice_Recorder
                 n.ShowBalloonTip(10);//in ms
             } 
 
-            // The branch follows the radio button that is checked now. The PC and microphone
-            // buttons are disabled while recording.
+            // The branch follows the radio button that is checked now. The source buttons are
+            // disabled while recording. A paused recording has recording_flag 0 and pause 1.
             if (RecordPCRadioBtn.Checked == true)
             {
                 
-                if (recording_flag == 1)
+                if (recording_flag == 1 || pause == 1)
                 {
                     wavein.StopRecording();
                     stopWatch.Stop();
                     Elapsetimer.Stop();
                     file2.Close();
-                    recording_flag = 0;
+                    wavein.Dispose();
+                    recording_flag = pause = 0;
                     AddRecording(realfileName);
                     StopBtn.Enabled = false;
                     recordBtn.Enabled = true;
@@ -380,13 +383,14 @@ namespace Voice_Recorder
             }
             else if (RecordMicRadioBtn.Checked == true)
             {
-                if (recording_flag == 1)
+                if (recording_flag == 1 || pause == 1)
                 {
                     input.StopRecording();
                     stopWatch.Stop();
                     Elapsetimer.Stop();
                     file1.Close();
-                    recording_flag = 0;
+                    input.Dispose();
+                    recording_flag = pause = 0;
                     AddRecording(realfileName);
                     StopBtn.Enabled = false;
                     recordBtn.Enabled = true;
@@ -398,15 +402,17 @@ namespace Voice_Recorder
             }
             else if (RecordBothRadioBtn.Checked == true)
             {
-                if (recording_flag == 1)
+                if (recording_flag == 1 || pause == 1)
                 {
                     wavein.StopRecording();
                     stopWatch.Stop();
                     Elapsetimer.Stop();
                     file2.Close();
-                    recording_flag = 0;
+                    recording_flag = pause = 0;
                     input.StopRecording();
                     file1.Close();
+                    wavein.Dispose();
+                    input.Dispose();
                     // x[0] is the microphone temp file and x[1] the loopback one. The order does
                     // not affect the mix.
                     string[] x = { null, GetAppPath() + "\\" + "AAAAA.wav" };
@@ -724,8 +730,8 @@ namespace Voice_Recorder
                 pause = 0;
                 recordBtn.Enabled = false;
                 saveBtn.Enabled = true;
-                RecordPCRadioBtn.Enabled = true;
-                RecordMicRadioBtn.Enabled = true;
+                RecordPCRadioBtn.Enabled = false;
+                RecordMicRadioBtn.Enabled = false;
                 PauseBtn.Enabled = true;
                 resumeBtn.Visible = false;
                 resumeBtn.Enabled = false;
@@ -875,13 +881,23 @@ namespace Voice_Recorder
             {
                 recordingsListView.Enabled = true;
                 // The rename target is always in the app folder, built from the typed text plus
-                // ".wav". File.Copy without overwrite throws if that name already exists.
+                // ".wav". File.Copy without overwrite throws if that name already exists; the
+                // error is shown and the old name kept.
                 string filePath = Path.Combine(GetAppPath(), TxtEdit.Text + ".wav");
                 // An unchanged name only closes the editor. A changed name is a copy followed by a
                 // delete of the old file, then the item's Tag is updated.
                 if (recordingsListView.SelectedItems[0].Tag.ToString() != filePath)
                 {
-                    File.Copy(recordingsListView.SelectedItems[0].Tag.ToString(), filePath);
+                    try
+                    {
+                        File.Copy(recordingsListView.SelectedItems[0].Tag.ToString(), filePath);
+                    }
+                    catch (IOException ex)
+                    {
+                        MessageBox.Show(ex.Message);
+                        HideTextEditor(0);
+                        return;
+                    }
                     File.Delete(recordingsListView.SelectedItems[0].Tag.ToString());
                     ListViewItem listItem = this.recordingsListView.SelectedItems[0];
                     listItem.Tag = filePath;

@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using NAudio.Wave;
 using Xunit;
 
 namespace Voice_Recorder.Tests
@@ -31,6 +33,34 @@ namespace Voice_Recorder.Tests
         private static void AddFile(string name)
         {
             File.WriteAllBytes(Path.Combine(mainForm.GetRecordingsPath(), name), new byte[0]);
+        }
+
+        private static FieldInfo Field(string name)
+        {
+            return typeof(mainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+        }
+
+        /// <summary>
+        /// Runs a private event handler of the form, closing any message box it shows, and
+        /// returns how many it showed.
+        /// </summary>
+        private static int Run(mainForm form, string handler, EventArgs e)
+        {
+            int shown = 0;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, args) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        shown++;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                typeof(mainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, e });
+            }
+            return shown;
         }
 
         [Fact]
@@ -74,6 +104,52 @@ namespace Voice_Recorder.Tests
                 Assert.Equal(0, pressed);
                 Assert.True(hotKey.PreFilterMessage(ref own));
                 Assert.Equal(1, pressed);
+            }
+        }
+
+        [Fact]
+        public void PausedMicrophoneRecordingKeepsItsSourceAndStopsIntoTheList()
+        {
+            using (mainForm form = new mainForm())
+            {
+                form.Show();
+                ((RadioButton)Field("RecordMicRadioBtn").GetValue(form)).Checked = true;
+                // The state that recordStart_Click leaves for the microphone; the device itself
+                // cannot be started here.
+                string path = mainForm.GetNewRecording("");
+                Field("input").SetValue(form, new WaveIn());
+                Field("file1").SetValue(form, new WaveFileWriter(path, new WaveFormat(44100, 2)));
+                Field("realfileName").SetValue(form, path);
+                Field("recording_flag").SetValue(form, 1);
+                Run(form, "PauseBtn_Click", EventArgs.Empty);
+                Run(form, "Resume_Click", EventArgs.Empty);
+                Assert.False(((RadioButton)Field("RecordPCRadioBtn").GetValue(form)).Enabled);
+                Run(form, "PauseBtn_Click", EventArgs.Empty);
+                Assert.Equal(0, Run(form, "StopBtn_Click", EventArgs.Empty));
+                ListView list = (ListView)Field("recordingsListView").GetValue(form);
+                Assert.Equal("Recording1", list.Items.Cast<ListViewItem>().Single().Text);
+                using (WaveFileReader reader = new WaveFileReader(path))
+                {
+                    Assert.Equal(44100, reader.WaveFormat.SampleRate);
+                }
+            }
+        }
+
+        [Fact]
+        public void RenameToAnExistingNameKeepsBothFiles()
+        {
+            File.WriteAllText(Path.Combine(mainForm.GetRecordingsPath(), "Recording1.wav"), "first");
+            File.WriteAllText(Path.Combine(mainForm.GetRecordingsPath(), "Recording2.wav"), "second");
+            using (mainForm form = new mainForm())
+            {
+                form.Show();
+                ListView list = (ListView)Field("recordingsListView").GetValue(form);
+                ListViewItem item = list.Items.Cast<ListViewItem>().Single(i => i.Text == "Recording1");
+                item.Selected = true;
+                ((TextBox)Field("TxtEdit").GetValue(form)).Text = "Recording2";
+                Assert.Equal(1, Run(form, "TxtEdit_KeyUp", new KeyEventArgs(Keys.Enter)));
+                Assert.Equal("first", File.ReadAllText(item.Tag.ToString()));
+                Assert.Equal("second", File.ReadAllText(Path.Combine(mainForm.GetRecordingsPath(), "Recording2.wav")));
             }
         }
 
