@@ -598,7 +598,7 @@ namespace Voice_Recorder
             if (selected_items_cnt == 1)
             {
                 saveto = new SaveFileDialog();
-                saveto.Filter = "WAV file (.wav)|*.wav|MP3 file (.mp3)|.mp3";
+                saveto.Filter = "WAV file (.wav)|*.wav|MP3 file (.mp3)|*.mp3";
                 saveto.DefaultExt = ".wav";
                 if (saveto.ShowDialog() == DialogResult.OK)
                 {
@@ -655,6 +655,12 @@ namespace Voice_Recorder
                             catch (FileNotFoundException)
                             {
                             }
+                        }
+                        // The moved files are gone from the folder, so the list is rebuilt from it.
+                        recordingsListView.Items.Clear();
+                        foreach (var recording in GetRecordings())
+                        {
+                            AddRecording(recording);
                         }
                     }
                     MessageBox.Show("Successfully Saved!");
@@ -845,8 +851,13 @@ namespace Voice_Recorder
                         this._sndplay.Start();
                         StartTimer();
                     }
-                    catch (SndException)
+                    catch (SndException ex)
                     {
+                        _playing = false;
+                        playbtn.Enabled = true;
+                        button9.Enabled = false;
+                        recordingsListView.Enabled = true;
+                        MessageBox.Show(ex.Message);
                     }
                 }
 
