@@ -72,7 +72,7 @@ namespace Voice_Recorder.Tests
             using (mainForm form = new mainForm())
             {
                 form.Show();
-                ListView list = (ListView)typeof(mainForm).GetField("recordingsListView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                ListView list = (ListView)Field("recordingsListView").GetValue(form);
                 Assert.Equal(new[] { "Recording2", "Interview" }, new[] { list.Items[0].Text, list.Items[1].Text });
                 Assert.Equal(2, list.Items.Count);
             }
