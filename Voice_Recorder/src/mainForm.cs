@@ -20,29 +20,29 @@ namespace Voice_Recorder
     /// <summary>
     /// Main window. It drives capture from the loopback device, the microphone, or both, and
     /// manages the list of WAV files in the recordings folder. recording_flag is 1 while audio is
-    /// being written. pause is 1 while paused, and resume is 1 after a resume. Gindex counts the
-    /// buffers written.
+    /// being written. pause is 1 while paused, and resume is 1 after a resume. bufferCount counts
+    /// the buffers written.
     /// </summary>
     public class mainForm : Form
     {
-        #region /*********** Variiables ***********/
-        private HotKeyRegister hotKeyToRegister,hotKeyToRegister1,hotKeyToRegister2;
+        #region /*********** Variables ***********/
+        private HotKeyRegister startHotKey,pauseHotKey,stopHotKey;
         private SaveFileDialog saveto;
-        private WasapiLoopbackCapture wavein;
-        private Int32 pause = 0, resume = 0, recording_flag = 0, Gindex = 0;
+        private WasapiLoopbackCapture loopbackCapture;
+        private Int32 pause = 0, resume = 0, recording_flag = 0, bufferCount = 0;
         private WaveIn input;
         private BufferedWaveProvider waveprovider;
-        private WaveFileWriter file1;
-        private WaveFileWriter file2;
+        private WaveFileWriter microphoneFile;
+        private WaveFileWriter loopbackFile;
         private ListViewItem.ListViewSubItem SelectedLSI;
         public delegate void UpdateProgressBar(int a);
         private string realfileName;
         private bool hotKeyPressed = false;//This stores whether the hotKey is pressed// 
         private Int32 notify_enable = 0;//This stores user options whether want to notify or not// 
         List<float> recorded_data = new List<float>();
-        Keys registerKey = Keys.F8;
-        Keys registerKey1 = Keys.F9;
-        Keys registerKey2 = Keys.F10;
+        Keys startKey = Keys.F8;
+        Keys pauseKey = Keys.F9;
+        Keys stopKey = Keys.F10;
         KeyModifiers registerModifiers = KeyModifiers.Control;
         private SndPlay _sndplay = SndPlay.Instance;
         private bool _playing;
@@ -66,12 +66,12 @@ namespace Voice_Recorder
                 progressBar.Value = a % 100;
             }
         }
-        public delegate void UpdateTextBoxTextColor(string _str);
-        public void SetTextColor(string str)
+        public delegate void UpdateTextBoxText(string _str);
+        public void SetTextBoxText(string str)
         {
             if (textBox1.InvokeRequired)
             {
-                UpdateTextBoxTextColor d = new UpdateTextBoxTextColor(SetTextColor);
+                UpdateTextBoxText d = new UpdateTextBoxText(SetTextBoxText);
                 this.Invoke(d, new object[] { str });
             }
             else
@@ -100,7 +100,7 @@ namespace Voice_Recorder
             _timer = new System.Threading.Timer(TimerProc);
         }
 
-        private void SendCaptureSamples(object sender, WaveInEventArgs e)
+        private void MicrophoneBufferToFileCallback(object sender, WaveInEventArgs e)
         {
 
             // The microphone device keeps capturing while paused. Buffers that arrive while pause
@@ -109,9 +109,9 @@ namespace Voice_Recorder
             {
                 // Flushing updates the WAV header, so the file on disk stays readable up to the
                 // previous buffer even if Close never runs.
-                file1.Flush(); 
-                file1.WriteData(e.Buffer, 0, e.BytesRecorded);
-                Gindex++;
+                microphoneFile.Flush(); 
+                microphoneFile.WriteData(e.Buffer, 0, e.BytesRecorded);
+                bufferCount++;
             }
         }
 
@@ -163,19 +163,19 @@ namespace Voice_Recorder
             }            
         }
 
-        private void InputBufferToFileCallback(object sender, WaveInEventArgs e)
+        private void LoopbackBufferToFileCallback(object sender, WaveInEventArgs e)
         {
             
             // Both flags are checked. In loopback modes, pause also stops the device.
             if (recording_flag == 1 && pause == 0)
             {
-                file2.WriteData(e.Buffer, 0, e.BytesRecorded);
-                file2.Flush();
-                Gindex++;                    
+                loopbackFile.WriteData(e.Buffer, 0, e.BytesRecorded);
+                loopbackFile.Flush();
+                bufferCount++;                    
             }
         }
 
-        public void changetext()
+        public void WaitWhileRecording()
         {
             
             while(recording_flag == 1){};
@@ -271,16 +271,16 @@ namespace Voice_Recorder
                 {
                     progressBar.Visible = false;
                     recording_flag = 1;
-                    wavein = new NAudio.Wave.WasapiLoopbackCapture();
-                    waveprovider = new BufferedWaveProvider(wavein.WaveFormat);
+                    loopbackCapture = new NAudio.Wave.WasapiLoopbackCapture();
+                    waveprovider = new BufferedWaveProvider(loopbackCapture.WaveFormat);
                     waveprovider.DiscardOnBufferOverflow = true;
                     // In "both" mode each source writes its own temp file in the app folder.
                     // realfileName keeps the final name, and the two files are mixed into it on
                     // stop.
-                    file2 = new WaveFileWriter(file_name, wavein.WaveFormat);
+                    loopbackFile = new WaveFileWriter(file_name, loopbackCapture.WaveFormat);
                     realfileName = file_name;
-                    wavein.StartRecording();
-                    wavein.DataAvailable += new EventHandler<WaveInEventArgs>(InputBufferToFileCallback);
+                    loopbackCapture.StartRecording();
+                    loopbackCapture.DataAvailable += new EventHandler<WaveInEventArgs>(LoopbackBufferToFileCallback);
                     Elapsetimer.Start();
                     stopWatch.Start();
                 }
@@ -293,11 +293,11 @@ namespace Voice_Recorder
                     input.WaveFormat = new WaveFormat(44100, 2);
                     waveprovider = new BufferedWaveProvider(input.WaveFormat);
                     waveprovider.DiscardOnBufferOverflow = true;
-                    file1 = new WaveFileWriter(file_name, input.WaveFormat);
+                    microphoneFile = new WaveFileWriter(file_name, input.WaveFormat);
                     input.StartRecording();
                     TryGetVolumeControl();
                     realfileName = file_name;
-                    input.DataAvailable += new EventHandler<WaveInEventArgs>(SendCaptureSamples);
+                    input.DataAvailable += new EventHandler<WaveInEventArgs>(MicrophoneBufferToFileCallback);
                     input.BufferMilliseconds = 1;
                     Elapsetimer.Start();
                     stopWatch.Start();
@@ -305,22 +305,22 @@ namespace Voice_Recorder
                 else if (RecordBothRadioBtn.Checked == true)
                 {
                     recording_flag = 1;
-                    wavein = new NAudio.Wave.WasapiLoopbackCapture();
-                    waveprovider = new BufferedWaveProvider(wavein.WaveFormat);
+                    loopbackCapture = new NAudio.Wave.WasapiLoopbackCapture();
+                    waveprovider = new BufferedWaveProvider(loopbackCapture.WaveFormat);
                     waveprovider.DiscardOnBufferOverflow = true;
-                    file2 = new WaveFileWriter(GetAppPath() + "\\" + "AAAAA.wav", wavein.WaveFormat);
+                    loopbackFile = new WaveFileWriter(GetAppPath() + "\\" + "AAAAA.wav", loopbackCapture.WaveFormat);
                     realfileName = file_name;
-                    wavein.StartRecording();
-                    wavein.DataAvailable += new EventHandler<WaveInEventArgs>(InputBufferToFileCallback);
+                    loopbackCapture.StartRecording();
+                    loopbackCapture.DataAvailable += new EventHandler<WaveInEventArgs>(LoopbackBufferToFileCallback);
 
                     input = new WaveIn();
                     input.WaveFormat = new WaveFormat(44100, 2);
                     waveprovider = new BufferedWaveProvider(input.WaveFormat);
                     waveprovider.DiscardOnBufferOverflow = true;
-                    file1 = new WaveFileWriter(GetAppPath() + "\\" + "BBBBB.wav", input.WaveFormat);
+                    microphoneFile = new WaveFileWriter(GetAppPath() + "\\" + "BBBBB.wav", input.WaveFormat);
                     input.StartRecording();
                     TryGetVolumeControl();
-                    input.DataAvailable += new EventHandler<WaveInEventArgs>(SendCaptureSamples);
+                    input.DataAvailable += new EventHandler<WaveInEventArgs>(MicrophoneBufferToFileCallback);
                     input.BufferMilliseconds = 1;
                     Elapsetimer.Start();
                     stopWatch.Start();
@@ -366,11 +366,11 @@ namespace Voice_Recorder
                 
                 if (recording_flag == 1 || pause == 1)
                 {
-                    wavein.StopRecording();
+                    loopbackCapture.StopRecording();
                     stopWatch.Stop();
                     Elapsetimer.Stop();
-                    file2.Close();
-                    wavein.Dispose();
+                    loopbackFile.Close();
+                    loopbackCapture.Dispose();
                     recording_flag = pause = 0;
                     AddRecording(realfileName);
                     StopBtn.Enabled = false;
@@ -388,7 +388,7 @@ namespace Voice_Recorder
                     input.StopRecording();
                     stopWatch.Stop();
                     Elapsetimer.Stop();
-                    file1.Close();
+                    microphoneFile.Close();
                     input.Dispose();
                     recording_flag = pause = 0;
                     AddRecording(realfileName);
@@ -404,14 +404,14 @@ namespace Voice_Recorder
             {
                 if (recording_flag == 1 || pause == 1)
                 {
-                    wavein.StopRecording();
+                    loopbackCapture.StopRecording();
                     stopWatch.Stop();
                     Elapsetimer.Stop();
-                    file2.Close();
+                    loopbackFile.Close();
                     recording_flag = pause = 0;
                     input.StopRecording();
-                    file1.Close();
-                    wavein.Dispose();
+                    microphoneFile.Close();
+                    loopbackCapture.Dispose();
                     input.Dispose();
                     // x[0] is the microphone temp file and x[1] the loopback one. The order does
                     // not affect the mix.
@@ -462,7 +462,7 @@ namespace Voice_Recorder
         }
         #region/*********** Register HotKeys ***********/
 
-        private void register_HotKeyPressed(object sender, EventArgs e)
+        private void startHotKey_HotKeyPressed(object sender, EventArgs e)
         {
             // Set before PerformClick so the handler knows the click came from a hotkey and may
             // show a notice. Pause and resume clear it again after their notice.
@@ -476,7 +476,7 @@ namespace Voice_Recorder
         /// branch sets recording_flag to 0. Testing recording_flag first would report "not started"
         /// during a pause.
         /// </summary>
-        private void register_HotKeyPressed1(object sender, EventArgs e)
+        private void pauseHotKey_HotKeyPressed(object sender, EventArgs e)
         {
             hotKeyPressed = true;
             if (pause == 1 )
@@ -494,7 +494,7 @@ namespace Voice_Recorder
             }
         }
 
-        private void register_HotKeyPressed2(object sender, EventArgs e)
+        private void stopHotKey_HotKeyPressed(object sender, EventArgs e)
         {
             hotKeyPressed = true;
             StopBtn.PerformClick();
@@ -546,20 +546,20 @@ namespace Voice_Recorder
         }
         
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void mainForm_Load(object sender, EventArgs e)
         {
             try
             {
                 Elapsetimer.Enabled = true;
                 // Ctrl+F8 starts, Ctrl+F9 pauses or resumes, and Ctrl+F10 stops. Ids 100–102
                 // differ so each key reaches its own handler.
-                hotKeyToRegister = new HotKeyRegister(this.Handle, 100, registerModifiers, registerKey);
-                hotKeyToRegister1 = new HotKeyRegister(this.Handle, 101, registerModifiers, registerKey1);
-                hotKeyToRegister2 = new HotKeyRegister(this.Handle, 102, registerModifiers, registerKey2);
+                startHotKey = new HotKeyRegister(this.Handle, 100, registerModifiers, startKey);
+                pauseHotKey = new HotKeyRegister(this.Handle, 101, registerModifiers, pauseKey);
+                stopHotKey = new HotKeyRegister(this.Handle, 102, registerModifiers, stopKey);
 
-                hotKeyToRegister.HotKeyPressed += new EventHandler(register_HotKeyPressed);
-                hotKeyToRegister1.HotKeyPressed += new EventHandler(register_HotKeyPressed1);
-                hotKeyToRegister2.HotKeyPressed += new EventHandler(register_HotKeyPressed2);
+                startHotKey.HotKeyPressed += new EventHandler(startHotKey_HotKeyPressed);
+                pauseHotKey.HotKeyPressed += new EventHandler(pauseHotKey_HotKeyPressed);
+                stopHotKey.HotKeyPressed += new EventHandler(stopHotKey_HotKeyPressed);
                 notify_enable = 0;
                 recordingsListView.BeginUpdate();
                 foreach (var filePath in GetRecordings())
@@ -696,7 +696,7 @@ namespace Voice_Recorder
                 button6.Enabled = false;
                 if (RecordPCRadioBtn.Checked == true)
                 {
-                    wavein.StopRecording();
+                    loopbackCapture.StopRecording();
                     recording_flag = 0;
                     stopWatch.Stop();
                     Elapsetimer.Stop();
@@ -707,7 +707,7 @@ namespace Voice_Recorder
                 }
                 else if (RecordBothRadioBtn.Checked == true)
                 {
-                    wavein.StopRecording();
+                    loopbackCapture.StopRecording();
                     recording_flag = 0;
                     stopWatch.Stop();
                     Elapsetimer.Stop();
@@ -747,7 +747,7 @@ namespace Voice_Recorder
                 // value.
                 if (RecordPCRadioBtn.Checked == true && recording_flag == 0)
                 {
-                    wavein.StartRecording();
+                    loopbackCapture.StartRecording();
                     recording_flag = 1;
                     stopWatch.Start();
                     Elapsetimer.Start();
@@ -760,7 +760,7 @@ namespace Voice_Recorder
                 }
                 else if (RecordBothRadioBtn.Checked == true && recording_flag == 0)
                 {
-                    wavein.StartRecording();
+                    loopbackCapture.StartRecording();
                     recording_flag = 1;
                     stopWatch.Start();
                     Elapsetimer.Start();
@@ -1004,12 +1004,12 @@ namespace Voice_Recorder
             Process.Start("http://www.youtube.com/user/examplechannel");
         }
 
-        private void button8_Click_1(object sender, EventArgs e)
+        private void button8_Click(object sender, EventArgs e)
         {
              Process.Start("http://www.helpsite.example/");
         }
 
-        private void pictureBox1_Click_2(object sender, EventArgs e)
+        private void pictureBox1_Click(object sender, EventArgs e)
         {
             Form2 f2 = new Form2();
             f2.Show();
@@ -1231,7 +1231,7 @@ namespace Voice_Recorder
             this.pictureBox1.TabIndex = 36;
             this.pictureBox1.TabStop = false;
             this.toolTip1.SetToolTip(this.pictureBox1, "Hotkeys");
-            this.pictureBox1.Click += new System.EventHandler(this.pictureBox1_Click_2);
+            this.pictureBox1.Click += new System.EventHandler(this.pictureBox1_Click);
             // 
             // button10
             // 
@@ -1255,7 +1255,7 @@ namespace Voice_Recorder
             this.button8.TabIndex = 34;
             this.toolTip1.SetToolTip(this.button8, "Help");
             this.button8.UseVisualStyleBackColor = true;
-            this.button8.Click += new System.EventHandler(this.button8_Click_1);
+            this.button8.Click += new System.EventHandler(this.button8_Click);
             // 
             // button9
             // 
@@ -1435,7 +1435,7 @@ namespace Voice_Recorder
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "mainForm";
             this.Text = "BravoVex Apps Sound Recorder with Player";
-            this.Load += new System.EventHandler(this.Form1_Load);            
+            this.Load += new System.EventHandler(this.mainForm_Load);            
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -118,7 +118,7 @@ namespace Voice_Recorder.Tests
                 // cannot be started here.
                 string path = mainForm.GetNewRecording("");
                 Field("input").SetValue(form, new WaveIn());
-                Field("file1").SetValue(form, new WaveFileWriter(path, new WaveFormat(44100, 2)));
+                Field("microphoneFile").SetValue(form, new WaveFileWriter(path, new WaveFormat(44100, 2)));
                 Field("realfileName").SetValue(form, path);
                 Field("recording_flag").SetValue(form, 1);
                 Run(form, "PauseBtn_Click", EventArgs.Empty);
