@@ -117,13 +117,14 @@ namespace Voice_Recorder
 
         void StartTimer()
         {
-            // Fires immediately, then every 500 ms. A due time of -1 in StopTimer disables it.
+            // Fires immediately, then every 500 ms. A due time of Timeout.Infinite in StopTimer
+            // disables it.
             _timer.Change(0, 500);
         }
 
         void StopTimer()
         {
-            _timer.Change(-1, 500);
+            _timer.Change(Timeout.Infinite, 500);
         }
 
         /// <summary>
@@ -248,9 +249,7 @@ namespace Voice_Recorder
 
         private void recordStart_Click(object sender, EventArgs e)
         {
-            string file_name = "";
-
-            file_name = GetNewRecording("");
+            string file_name = GetNewRecording("");
             stopWatch.Reset();
 
             // The file name is chosen before this check, but nothing is created unless no
@@ -413,11 +412,10 @@ namespace Voice_Recorder
                     microphoneFile.Close();
                     loopbackCapture.Dispose();
                     input.Dispose();
-                    // x[0] is the microphone temp file and x[1] the loopback one. The order does
-                    // not affect the mix.
-                    string[] x = { null, GetAppPath() + "\\" + "AAAAA.wav" };
-                    x[0] = GetAppPath() + "\\" + "BBBBB.wav";
-                    WaveFileReader[] inputFiles = x.Select(f => new WaveFileReader(f)).ToArray();
+                    // tempFiles[0] is the microphone temp file and tempFiles[1] the loopback one.
+                    // The order does not affect the mix.
+                    string[] tempFiles = { GetAppPath() + "\\" + "BBBBB.wav", GetAppPath() + "\\" + "AAAAA.wav" };
+                    WaveFileReader[] inputFiles = tempFiles.Select(f => new WaveFileReader(f)).ToArray();
                     // MixingSampleProvider needs every input at the same sample rate. Inputs below
                     // the highest rate are resampled up to it, so a 44100 Hz microphone file mixed
                     // with 48000 Hz loopback is resampled to 48000.
@@ -910,8 +908,7 @@ namespace Voice_Recorder
                         return;
                     }
                     File.Delete(recordingsListView.SelectedItems[0].Tag.ToString());
-                    ListViewItem listItem = this.recordingsListView.SelectedItems[0];
-                    listItem.Tag = filePath;
+                    recordingsListView.SelectedItems[0].Tag = filePath;
                     MessageBox.Show("File was renamed successfully!");
                     HideTextEditor(1);
                 }
@@ -1019,9 +1016,7 @@ namespace Voice_Recorder
         {
             // Days are not shown, so the display wraps after 24 hours. For example, 1:02:03.5
             // shows "01:02:03". The label updates every 1000 ms.
-            string time = string.Format("{0:00}:{1:00}:{2:00}", stopWatch.Elapsed.Hours, stopWatch.Elapsed.Minutes, stopWatch.Elapsed.Seconds);
-
-            ElapseTimeLabel.Text = time;            
+            ElapseTimeLabel.Text = string.Format("{0:00}:{1:00}:{2:00}", stopWatch.Elapsed.Hours, stopWatch.Elapsed.Minutes, stopWatch.Elapsed.Seconds);
         }
 
         /// <summary>
